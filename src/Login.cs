@@ -244,12 +244,13 @@ namespace BarCode
         private void buttonLogin_Click(object sender, System.EventArgs e)
         {
             HideControls();
-            // The login is reset on every click, so a variant chosen by an earlier failed attempt
-            // is not carried over.
-            Globals.SetLogin(Server.Text, Company.Text, UserName.Text, Password.Text, false, false);
 
             try
             {
+                // The login is reset on every click, so a variant chosen by an earlier failed attempt
+                // is not carried over. An empty server makes no address, which the catch reports.
+                Globals.SetLogin(Server.Text, Company.Text, UserName.Text, Password.Text, false, false);
+
                 try
                 {
                     Globals.Connection.getCurrentTimeStamp(Globals.Login);

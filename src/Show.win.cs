@@ -2,9 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using BarCodeMobil;
-using BarCodeMobil.WebReferencePhysical;
-
 namespace BarCode
 {
 	/// <summary>
