@@ -213,6 +213,7 @@ namespace BarCode
 			this.Controls.Add(this.labelWarehouse);
 			this.Name = "PhysicalScan";
 			this.Text = "Physical Item Scan";
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.PhysicalScan_Closing);
 			this.ResumeLayout(false);
 		}
 
@@ -224,8 +225,8 @@ namespace BarCode
 		{
 			if ( NewBin(true) )
 			{
-				labelWarehouse.Text = Globals.formWarehouseBin.Warehouse;
-				labelBin.Text = Globals.formWarehouseBin.Bin;
+				// Opens in the default state: labels from the picker, nothing to undo.
+				DefaultState();
 				Globals.Keyboard.Enabled = true;
 
 				// Focus is set from a timer tick because focusing textItem before the modal form
@@ -399,8 +400,6 @@ namespace BarCode
 						product.BinWarehouse.Add(labelBin.Text+'\x0001'+labelWarehouse.Text, binsq);
 					}
 
-					binsq.count++;
-
 					if ( binsq.SerialNumbers.Contains(textSerial.Text.ToUpper()) )
 					{
 						System.Windows.Forms.MessageBox.Show("You have already scanned this item!", "Warning", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1);
@@ -408,6 +407,9 @@ namespace BarCode
 					}
 					else
 					{
+						// Only a serial not yet scanned in this bin is counted.
+						binsq.count++;
+
 						// A value of 2 marks a serial added during the count and 1 marks one
 						// already in the count. Undo relies on this to decide whether to remove
 						// the serial from the item.
@@ -572,7 +574,7 @@ namespace BarCode
 			if ( Globals.formWarehouseBin.Warehouse == null || Globals.formWarehouseBin.Bin == null )
 				bRet = false;
 
-			// During initial setup ShowDialog fills the labels itself, so the reset is skipped.
+			// During initial setup ShowDialog resets the screen itself, so the reset is skipped.
 			if ( !initing )
 				DefaultState();
 
