@@ -38,6 +38,8 @@ namespace BarCode.Tests
             if (_thread == null)
             {
                 _thread = new Thread(() => { while (true) { _workReady.WaitOne(); _work(); _workDone.Set(); } });
+                // The speaker's stand-in, read when the first sound plays.
+                Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "asound.conf"));
                 // An exception a handler lets out fails the test, instead of ending the program.
                 Application.ThreadException += (sender, e) => Fail(e.Exception);
                 _thread.IsBackground = true;
@@ -176,7 +178,6 @@ namespace BarCode.Tests
                     top.DialogResult = DialogResult.Yes;
                 else
                     top.Close();
-                Wake(top);
                 return;
             }
             if (_steps.Count == 0 || !_steps.Peek().Matches(top))
@@ -196,19 +197,9 @@ namespace BarCode.Tests
                 Fail(ex is TargetInvocationException ? ex.InnerException : ex);
             }
             inner.Dispose();
-            Wake(top);
             _waitingSince = DateTime.Now;
         }
 
-        /// <summary>
-        /// A modal loop sees that its dialog was closed only when a message arrives, and timer
-        /// ticks are none: a repaint is one.
-        /// </summary>
-        private static void Wake(Form form)
-        {
-            if (!form.IsDisposed && form.IsHandleCreated)
-                form.Invalidate();
-        }
 
         private static void Fail(Exception ex)
         {
