@@ -115,10 +115,10 @@ namespace BarCode
                     
                     BarCode.DALRETIX.eaCodeType SOCode = Globals.getEaCodeType(Globals.formSOSelect.SOID);
 
-                    // Stores the resolved IDs back into the code objects before they are sent to
-                    // SOSuggestNextItem, so the suggestion call receives the IDs just validated.
-                    Globals.setIntEx(warehouseeaCode.ID, WarehouseID);
-                    Globals.setIntEx(bineaCode.ID, BinID);
+                    // Gives the code objects the IDs just validated before they are sent to
+                    // SOSuggestNextItem.
+                    warehouseeaCode.ID = Globals.getIntEx(WarehouseID);
+                    bineaCode.ID = Globals.getIntEx(BinID);
 
                     SOSuggestedItem ItemChoice = Globals.Connection.SOSuggestNextItem(Globals.Login, SOCode, warehouseeaCode, bineaCode);
                     string sMessage;

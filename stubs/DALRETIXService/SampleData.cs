@@ -23,10 +23,17 @@ namespace DALRETIXStandIn
 
         public static SampleData Load(string path)
         {
+            SampleData data;
             using (Stream stream = File.OpenRead(path))
             {
-                return (SampleData)new XmlSerializer(typeof(SampleData)).Deserialize(stream);
+                data = (SampleData)new XmlSerializer(typeof(SampleData)).Deserialize(stream);
             }
+            // A list attribute missing from the file is read as null.
+            data.Users.ForEach(u => u.Companies = u.Companies ?? new string[0]);
+            data.Items.ForEach(i => i.CrossReferences = i.CrossReferences ?? new string[0]);
+            data.Stock.ForEach(s => s.Serials = s.Serials ?? new string[0]);
+            data.SalesOrders.ForEach(o => o.Lines.ForEach(l => l.Serials = l.Serials ?? new string[0]));
+            return data;
         }
     }
 
@@ -41,7 +48,7 @@ namespace DALRETIXStandIn
         [XmlAttribute] public string Name;
         [XmlAttribute] public string Password;
         /// <summary>The companies this user may log in to.</summary>
-        [XmlAttribute] public string[] Companies = new string[0];
+        [XmlAttribute] public string[] Companies;
     }
 
     public class Warehouse
@@ -64,7 +71,7 @@ namespace DALRETIXStandIn
         [XmlAttribute] public string Description = "";
         [XmlAttribute] public string PrefMfgNumber = "";
         /// <summary>Manufacturer and vendor numbers and barcodes that also name this item.</summary>
-        [XmlAttribute] public string[] CrossReferences = new string[0];
+        [XmlAttribute] public string[] CrossReferences;
         [XmlAttribute] public string Unit = "";
         [XmlAttribute] public bool Serialized;
     }
@@ -78,7 +85,7 @@ namespace DALRETIXStandIn
         [XmlAttribute] public string Warehouse;
         [XmlAttribute] public string Bin;
         [XmlAttribute] public int Quantity;
-        [XmlAttribute] public string[] Serials = new string[0];
+        [XmlAttribute] public string[] Serials;
     }
 
     /// <summary>
@@ -127,7 +134,7 @@ namespace DALRETIXStandIn
         [XmlAttribute] public string Warehouse;
         [XmlAttribute] public string Bin;
         /// <summary>Serials already allocated to this line; only these may be picked for it.</summary>
-        [XmlAttribute] public string[] Serials = new string[0];
+        [XmlAttribute] public string[] Serials;
     }
 
     public class TransferOrder

@@ -111,6 +111,8 @@ namespace DALRETIXStandIn
                     writer.WriteStartElement("soap", "Fault", SoapNamespace);
                     writer.WriteElementString("faultcode", "soap:Server");
                     writer.WriteElementString("faultstring", ex.Message);
+                    // A fault with a detail element comes from the body, not from a header.
+                    writer.WriteElementString("detail", "");
                     writer.WriteEndElement();
                     response.StatusCode = 500;
                 }
