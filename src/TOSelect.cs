@@ -339,7 +339,6 @@ namespace BarCode
 			this.lblTONumber.Name = "lblTONumber";
 			this.lblTONumber.Size = new System.Drawing.Size(72, 20);
 			this.lblTONumber.Text = "TO number:";
-			this.txtTONumber.Enabled = false;
 			this.txtTONumber.Location = new System.Drawing.Point(89, 63);
 			this.txtTONumber.Name = "txtTONumber";
 			this.txtTONumber.Size = new System.Drawing.Size(151, 21);

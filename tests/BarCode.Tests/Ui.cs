@@ -32,6 +32,7 @@ namespace BarCode.Tests
         private static readonly AutoResetEvent _workDone = new AutoResetEvent(false);
         private static Exception _failure;
         private static DateTime _waitingSince;
+        private static Form _active;
 
         public static void Run(Action test)
         {
@@ -171,6 +172,14 @@ namespace BarCode.Tests
             Form top = Top();
             if (top == null)
                 return;
+            if (top != _active)
+            {
+                // Mono raises Activated only through a window manager, which Xvfb has not: a
+                // form that comes on top is activated here, as the handheld does.
+                _active = top;
+                if (top.GetType().Name != "MessageBoxForm")
+                    typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(top, new object[] { EventArgs.Empty });
+            }
             if (_failure != null)
             {
                 // Unwind: every dialog is closed, message boxes with Yes.
