@@ -25,6 +25,9 @@ namespace BarCode.Tests
                     Ui.Type(login, "Server", standIn.Address + "\r");
                 });
                 Assert.Equal(new[] { "john", "DEMO", standIn.Address }, File.ReadAllLines("\\My Documents\\DB\\Login"));
+                // The next start offers them.
+                Login next = new Login();
+                Assert.Equal("john DEMO " + standIn.Address, Ui.Text(next, "UserName") + " " + Ui.Text(next, "Company") + " " + Ui.Text(next, "Server"));
             }
         }
 

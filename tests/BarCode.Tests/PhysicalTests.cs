@@ -33,6 +33,10 @@ namespace BarCode.Tests
                     });
                     Ui.Click(Globals.formNav, "buttonPhysical");
                     Sync();
+                    // A failure shows the Error dialog.
+                    Globals.SetLogin("127.0.0.1:1", "DEMO", "john", "john123", true, false);
+                    Ui.On<Error>(error => Ui.Click(error, "buttonOk"));
+                    Ui.Click(Globals.formNav, "buttonSynchronize");
                 });
                 CountTotal total = standIn.Operations.Counted.Find(t => t.Item == "PAPER");
                 Assert.Equal("PI-0001 MAIN/A2 7", total.Sheet + " " + total.Warehouse + "/" + total.Bin + " " + total.Count);
@@ -118,6 +122,10 @@ namespace BarCode.Tests
                     {
                         Ui.Type(scan, "textItem", "PRN-100\r");
                         Assert.Equal("Scan the serial number", Ui.Text(scan, "labelProgress"));
+                        Ui.Click(scan, "buttonClear");
+                        Assert.False(Ui.Field<TextBox>(scan, "textSerial").Visible);
+                        Assert.True(Ui.Field<TextBox>(scan, "textItem").Enabled);
+                        Ui.Type(scan, "textItem", "PRN-100\r");
                         Ui.Type(scan, "textSerial", "prn-s001\r");
                         Assert.Equal("#prn-s001   EA", Ui.Text(scan, "labelProgress"));
                         Ui.Type(scan, "textItem", "PRN-100\r");
