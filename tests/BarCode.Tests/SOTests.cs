@@ -97,11 +97,7 @@ namespace BarCode.Tests
                         numbers.SelectedIndex = 0;
                         Ui.Click(select, "cmdOK");
                     });
-                    Ui.On<SOWarehouseBin>(bin =>
-                    {
-                        Ui.Type(bin, "txtWarehouse", "MAIN\r");
-                        Ui.Type(bin, "txtBin", "A1\r");
-                    });
+                    ScanLocation("MAIN", "A1");
                     Ui.On<SOScan>(scan =>
                     {
                         Ui.Type(scan, "txtItem", "PRN-100\r");
@@ -153,11 +149,7 @@ namespace BarCode.Tests
                         Ui.Field<CheckBox>(select, "chkScanInfo").Checked = true;
                         Ui.Type(select, "txtSONumber", "5001\r");
                     });
-                    Ui.On<SOWarehouseBin>(bin =>
-                    {
-                        Ui.Type(bin, "txtWarehouse", "MAIN\r");
-                        Ui.Type(bin, "txtBin", "A1\r");
-                    });
+                    ScanLocation("MAIN", "A1");
                     Ui.On<SOScan>(scan =>
                     {
                         Ui.Type(scan, "txtQty", "2");
@@ -187,11 +179,7 @@ namespace BarCode.Tests
                     Ui.On<SODetails>(details => Ui.Click(details, "cmdBack"));
                     Ui.On<SOScan>(scan => Ui.Click(scan, "cmdNextSO"));
                     Ui.On<SOSelect>(select => Ui.Type(select, "txtSONumber", "5003\r"));
-                    Ui.On<SOWarehouseBin>(bin =>
-                    {
-                        Ui.Type(bin, "txtWarehouse", "MAIN\r");
-                        Ui.Type(bin, "txtBin", "A2\r");
-                    });
+                    ScanLocation("MAIN", "A2");
                     Ui.On<SOScan>(scan =>
                     {
                         Ui.Type(scan, "txtItem", "PAPER\r");
@@ -204,6 +192,18 @@ namespace BarCode.Tests
                 });
                 Assert.Empty(standIn.Operations.Scans);
             }
+        }
+
+        /// <summary>
+        /// Queues scanning the warehouse and bin on SOWarehouseBin.
+        /// </summary>
+        private static void ScanLocation(string warehouse, string bin)
+        {
+            Ui.On<SOWarehouseBin>(location =>
+            {
+                Ui.Type(location, "txtWarehouse", warehouse + "\r");
+                Ui.Type(location, "txtBin", bin + "\r");
+            });
         }
     }
 }

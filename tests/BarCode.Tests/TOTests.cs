@@ -117,11 +117,7 @@ namespace BarCode.Tests
                         Ui.Click(select, "cmdOK");
                     });
                     Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdPickUp"));
-                    Ui.On<TOWarehouseBin>(bin =>
-                    {
-                        Ui.Type(bin, "txtWarehouse", "MAIN\r");
-                        Ui.Type(bin, "txtBin", "A1\r");
-                    });
+                    ScanLocation("MAIN", "A1");
                     Ui.On<TOScanItems>(scan =>
                     {
                         Ui.Type(scan, "txtQty", "2");
@@ -173,11 +169,7 @@ namespace BarCode.Tests
                         Ui.Type(select, "txtTONumber", "7003\r");
                     });
                     Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdPickUp"));
-                    Ui.On<TOWarehouseBin>(bin =>
-                    {
-                        Ui.Type(bin, "txtWarehouse", "EAST\r");
-                        Ui.Type(bin, "txtBin", "E2\r");
-                    });
+                    ScanLocation("EAST", "E2");
                     Ui.On<TOScanItems>(scan =>
                     {
                         Ui.Type(scan, "txtItem", "PAPER\r");
@@ -205,11 +197,7 @@ namespace BarCode.Tests
                         Ui.Type(select, "txtTONumber", "7001\r");
                     });
                     Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdPickUp"));
-                    Ui.On<TOWarehouseBin>(bin =>
-                    {
-                        Ui.Type(bin, "txtWarehouse", "MAIN\r");
-                        Ui.Type(bin, "txtBin", "A1\r");
-                    });
+                    ScanLocation("MAIN", "A1");
                     Ui.On<TOScanItems>(scan =>
                     {
                         Assert.StartsWith("Item GADGET is not found on this transfer order for this warehouse.", Scan(scan, "1", "GADGET"));
@@ -224,11 +212,7 @@ namespace BarCode.Tests
                         Scan(scan, "2", "WIDGET");
                         Ui.Click(scan, "cmdPickPut");
                     });
-                    Ui.On<TOWarehouseBin>(bin =>
-                    {
-                        Ui.Type(bin, "txtWarehouse", "EAST\r");
-                        Ui.Type(bin, "txtBin", "E1\r");
-                    });
+                    ScanLocation("EAST", "E1");
                     Ui.On<TOScanItems>(scan =>
                     {
                         Assert.StartsWith("Item PAPER has not been picked up.", Scan(scan, "1", "PAPER"));
@@ -270,21 +254,13 @@ namespace BarCode.Tests
                         Assert.Equal("Ad-Hoc Transfer", Ui.Text(menu, "lblTONumber"));
                         Ui.Click(menu, "cmdPickUp");
                     });
-                    Ui.On<TOWarehouseBin>(bin =>
-                    {
-                        Ui.Type(bin, "txtWarehouse", "MAIN\r");
-                        Ui.Type(bin, "txtBin", "A1\r");
-                    });
+                    ScanLocation("MAIN", "A1");
                     Ui.On<TOScanItems>(scan =>
                     {
                         Assert.Equal("2 of WIDGET scanned.", Scan(scan, "2", "WIDGET"));
                         Ui.Click(scan, "cmdPickPut");
                     });
-                    Ui.On<TOWarehouseBin>(bin =>
-                    {
-                        Ui.Type(bin, "txtWarehouse", "MAIN\r");
-                        Ui.Type(bin, "txtBin", "B1\r");
-                    });
+                    ScanLocation("MAIN", "B1");
                     Ui.On<TOScanItems>(scan =>
                     {
                         Assert.Equal("Put in: MAIN/B1", Ui.Text(scan, "lblWhsBin"));
@@ -326,11 +302,7 @@ namespace BarCode.Tests
                         Ui.Click(select, "cmdOK");
                     });
                     Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdPickUp"));
-                    Ui.On<TOWarehouseBin>(bin =>
-                    {
-                        Ui.Type(bin, "txtWarehouse", "MAIN\r");
-                        Ui.Type(bin, "txtBin", "A1\r");
-                    });
+                    ScanLocation("MAIN", "A1");
                     Ui.On<TOScanItems>(scan =>
                     {
                         Assert.Equal("Item LAMP is not a valid item.", Scan(scan, "1", "LAMP"));
@@ -343,11 +315,7 @@ namespace BarCode.Tests
                         Scan(scan, "3", "WIDGET");
                         Ui.Click(scan, "cmdPickPut");
                     });
-                    Ui.On<TOWarehouseBin>(bin =>
-                    {
-                        Ui.Type(bin, "txtWarehouse", "MAIN\r");
-                        Ui.Type(bin, "txtBin", "B1\r");
-                    });
+                    ScanLocation("MAIN", "B1");
                     Ui.On<TOScanItems>(scan =>
                     {
                         Assert.Equal("Item GADGET has not been picked up.", Scan(scan, "1", "GADGET"));
@@ -412,6 +380,18 @@ namespace BarCode.Tests
         {
             Ui.Type(scan, "txtSerial", serial + "\r");
             return Ui.Text(scan, "lblMessage");
+        }
+
+        /// <summary>
+        /// Queues scanning the warehouse and bin on TOWarehouseBin.
+        /// </summary>
+        private static void ScanLocation(string warehouse, string bin)
+        {
+            Ui.On<TOWarehouseBin>(location =>
+            {
+                Ui.Type(location, "txtWarehouse", warehouse + "\r");
+                Ui.Type(location, "txtBin", bin + "\r");
+            });
         }
     }
 }
