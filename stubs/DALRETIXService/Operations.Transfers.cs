@@ -148,7 +148,7 @@ namespace DALRETIXStandIn
                 int iToPut = 0;
                 lines.FindAll(l => Same(l.Bin, bin.Code)).ForEach(l => iToPut += LeftToPut(order, l));
                 line = lines.Find(l => Same(l.Bin, bin.Code) && LeftToPut(order, l) > 0);
-                iCode = CheckPutAway(iPicked, iPicked - Total(s => mine(s) && !s.PickMode), iToPut, iQuantity, item, sSerial, s => mine(s));
+                iCode = CheckPutAway(iPicked, iPicked - Total(s => mine(s) && !s.PickMode), iToPut, iQuantity, item, sSerial, mine);
             }
             if (iCode == 0)
                 AddScan(MODULE_TRANSFER_ORDER, order.ID, order.Lines.IndexOf(line), bPick, item, warehouse, bin, iQuantity, sSerial);
