@@ -169,6 +169,13 @@ namespace BarCode.Tests
         /// </summary>
         private static void Tick(object sender, EventArgs e)
         {
+            // Mono's X11 driver runs timers while it hides a window: a dialog that is hidden but
+            // still modal is closing, and its loop has not returned yet.
+            foreach (Form form in new ArrayList(Application.OpenForms))
+            {
+                if (form.Modal && !form.Visible)
+                    return;
+            }
             Form top = Top();
             if (top == null)
                 return;
