@@ -85,7 +85,7 @@ namespace BarCode.Tests
         {
             Step step = new Step();
             step.Name = "message box \"" + text + "\"";
-            step.Matches = f => f.GetType().Name == "MessageBoxForm";
+            step.Matches = IsMessageBox;
             step.Act = f =>
             {
                 string shown = Describe(f);
@@ -148,9 +148,20 @@ namespace BarCode.Tests
             list.Items[index].Focused = true;
         }
 
+        /// <summary>
+        /// Calls the control's protected On... method, which raises the event.
+        /// </summary>
         private static void Raise(Control control, string method, EventArgs e)
         {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+        }
+
+        /// <summary>
+        /// Mono shows a message box as a form of its own, MessageBoxForm.
+        /// </summary>
+        private static bool IsMessageBox(Form form)
+        {
+            return form.GetType().Name == "MessageBoxForm";
         }
 
         private static System.Windows.Forms.Timer StartTimer()
@@ -184,13 +195,13 @@ namespace BarCode.Tests
                 // Mono raises Activated only through a window manager, which Xvfb has not: a
                 // form that comes on top is activated here, as the handheld does.
                 _active = top;
-                if (top.GetType().Name != "MessageBoxForm")
-                    typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(top, new object[] { EventArgs.Empty });
+                if (!IsMessageBox(top))
+                    Raise(top, "OnActivated", EventArgs.Empty);
             }
             if (_failure != null)
             {
                 // Unwind: every dialog is closed, message boxes with Yes.
-                if (top.GetType().Name == "MessageBoxForm")
+                if (IsMessageBox(top))
                     top.DialogResult = DialogResult.Yes;
                 else
                     top.Close();
@@ -216,7 +227,6 @@ namespace BarCode.Tests
             _waitingSince = DateTime.Now;
         }
 
-
         private static void Fail(Exception ex)
         {
             if (_failure == null)
@@ -240,7 +250,7 @@ namespace BarCode.Tests
         /// <summary>
         /// The form's type and every text on it, for messages.
         /// </summary>
-        public static string Describe(Control control)
+        private static string Describe(Control control)
         {
             string text = control is Form ? control.GetType().Name + ": " : "";
             FieldInfo message = control.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
