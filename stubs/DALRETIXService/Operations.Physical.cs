@@ -91,10 +91,10 @@ namespace DALRETIXStandIn
             else if (iModule.Value == 2) // sent by the transfer screens
                 onOrder = GetTO(iRecordID.Value).Lines.ConvertAll(l => l.Item);
 
+            string search = Text(sSearch);
             List<ItemDup> found = new List<ItemDup>();
             foreach (Item item in Data.Items)
             {
-                string search = Text(sSearch);
                 bool bMatch = Contains(item.Code, search) || Contains(item.Description, search) || Array.Exists(item.CrossReferences, r => Contains(r, search));
                 if (bMatch && (onOrder == null || onOrder.Exists(c => Same(c, item.Code))))
                 {
