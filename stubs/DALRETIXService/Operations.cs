@@ -241,6 +241,7 @@ namespace DALRETIXStandIn
                 stock.Item = scan.Item.Code;
                 stock.Warehouse = scan.Warehouse.Code;
                 stock.Bin = scan.Bin.Code;
+                stock.Serials = new string[0];
                 Data.Stock.Add(stock);
             }
             stock.Quantity += iSign * scan.Quantity;

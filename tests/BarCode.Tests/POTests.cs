@@ -125,7 +125,7 @@ namespace BarCode.Tests
         }
 
         [Fact]
-        public void SerializedItemAsksForASerialAndRefusesOneAlreadyReceived()
+        public void SerializedItemAsksForASerialRefusesOneAlreadyReceivedAndPosts()
         {
             using (StandIn standIn = new StandIn())
             {
@@ -147,10 +147,14 @@ namespace BarCode.Tests
                         Assert.Equal("PRN-S001: This serial number has already been received.", Ui.Text(scan, "lblMessage"));
                         Ui.Click(scan, "cmdDone");
                     });
+                    Ui.On<POSelect>(select => Ui.Click(select, "cmdPost"));
+                    Ui.OnMessage("post the scanned items for purchase order #1002?", DialogResult.Yes);
+                    Ui.OnMessage("Items scanned on purchase order #1002 have been posted.", DialogResult.OK);
                     Ui.On<POSelect>(select => Ui.Click(select, "cmdCancel"));
                     Ui.Click(Globals.formNav, "buttonReceivables");
                 });
-                Assert.Single(standIn.Operations.Scans);
+                Assert.Empty(standIn.Operations.Scans);
+                Assert.Equal(new[] { "PRN-S010" }, standIn.Operations.Data.Stock.Find(s => s.Item == "PRN-100" && s.Bin == "RECV").Serials);
             }
         }
 
