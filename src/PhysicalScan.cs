@@ -514,8 +514,12 @@ namespace BarCode
 				labelProgress.Text = "Undid last scan.   Count = " + binsq.count.ToString();
 			}
 
-			// An item created during the count is removed once its total returns to zero.
-			if ( binsq.count == 0 && product.bAdded )
+			// An item created during the count is removed once its total in every bin returns
+			// to zero.
+			int iTotal = 0;
+			foreach ( BinWarehouseVal bin in product.BinWarehouse.Values )
+				iTotal += bin.count;
+			if ( iTotal == 0 && product.bAdded )
 			{
 				Globals.Table.Remove(_Item.ToUpper());
 

@@ -79,8 +79,11 @@ namespace BarCode.Tests
                         Ui.Type(scan, "textQty", "two");
                         Ui.Type(scan, "textItem", "WIDGET\r");
                         Assert.Equal("Invalid Qty!\n", Ui.Text(scan, "labelProgress"));
+                        Ui.Type(scan, "textQty", "2");
+                        Ui.Type(scan, "textItem", "GIZMO\r");
                         Ui.Click(scan, "buttonNew");
                     });
+                    Ui.OnMessage("Item not in count.  Is this item serialized?", DialogResult.No);
                     // A pair that is not on the sheet is refused.
                     Ui.On<WarehouseBin>(bin =>
                     {
@@ -98,6 +101,10 @@ namespace BarCode.Tests
                         Assert.Equal("B1", Ui.Text(scan, "labelBin"));
                         Ui.Type(scan, "textItem", "WIDGET\r");
                         Assert.Equal("Count = 1   EA", Ui.Text(scan, "labelProgress"));
+                        // Undo of an added item here keeps its count in the first bin.
+                        Ui.Type(scan, "textQty", "5");
+                        Ui.Type(scan, "textItem", "GIZMO\r");
+                        Ui.Click(scan, "buttonUndo");
                         Ui.Click(scan, "buttonExit");
                     });
                     Ui.Click(Globals.formNav, "buttonPhysical");
@@ -105,6 +112,7 @@ namespace BarCode.Tests
                 });
                 Assert.Equal(3, standIn.Operations.Counted.Find(t => t.Item == "WIDGET" && t.Bin == "A1").Count);
                 Assert.Equal(1, standIn.Operations.Counted.Find(t => t.Item == "WIDGET" && t.Bin == "B1").Count);
+                Assert.Equal(2, standIn.Operations.Counted.Find(t => t.Item == "GIZMO" && t.Bin == "A1").Count);
             }
         }
 
