@@ -95,6 +95,8 @@ namespace BarCode
                     Globals.formSOItemDetails.LoadItemDetails(_SOID, this.lvDetails.Items[this.lvDetails.SelectedIndices[0]].Text);
                     Cursor.Current = Cursors.Default;
                     Globals.formSOItemDetails.ShowDialog();
+                    // Zero Out there changes the order, so its figures are read again.
+                    LoadSO(_SOID);
                 }
             }
             catch (Exception exc)

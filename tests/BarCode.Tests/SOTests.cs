@@ -176,7 +176,11 @@ namespace BarCode.Tests
                         Assert.Equal("Scanned: 0", Ui.Text(item, "lblScanned"));
                         Ui.Click(item, "cmdBack");
                     });
-                    Ui.On<SODetails>(details => Ui.Click(details, "cmdBack"));
+                    Ui.On<SODetails>(details =>
+                    {
+                        Assert.Equal("0", Ui.Field<ListView>(details, "lvDetails").Items[0].SubItems[2].Text);
+                        Ui.Click(details, "cmdBack");
+                    });
                     Ui.On<SOScan>(scan => Ui.Click(scan, "cmdNextSO"));
                     Ui.On<SOSelect>(select => Ui.Type(select, "txtSONumber", "5003\r"));
                     ScanLocation("MAIN", "A2");
