@@ -132,6 +132,7 @@ namespace BarCode
             if (Globals.formTOSelect.AdHocMode)
             {
                 this.sSuggestion = "";
+                this.cmdAllInOneBin.Visible = false;
             }
             else
             {

@@ -67,6 +67,30 @@ namespace BarCode.Tests
                     {
                         Assert.Equal("Destination", Ui.Text(bin, "lblSrcDest"));
                         Assert.Equal("Put all items in MAIN/B1", Ui.Text(bin, "cmdAllInOneBin"));
+                        Ui.Click(bin, "cmdBack");
+                    });
+                    // An ad-hoc transfer opened meanwhile offers no order's all-in-one button.
+                    Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdBack"));
+                    Ui.On<TOSelect>(select =>
+                    {
+                        Ui.Field<RadioButton>(select, "optAdHoc").Checked = true;
+                        Ui.Click(select, "cmdOK");
+                    });
+                    Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdPutAway"));
+                    Ui.On<TOWarehouseBin>(bin =>
+                    {
+                        Assert.False(Ui.Field<Control>(bin, "cmdAllInOneBin").Visible);
+                        Ui.Click(bin, "cmdBack");
+                    });
+                    Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdBack"));
+                    Ui.On<TOSelect>(select =>
+                    {
+                        UseOrder(select, true);
+                        Ui.Type(select, "txtTONumber", "7002\r");
+                    });
+                    Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdPutAway"));
+                    Ui.On<TOWarehouseBin>(bin =>
+                    {
                         Ui.Type(bin, "txtWarehouse", "MAIN\r");
                         Ui.Type(bin, "txtBin", "B1\r");
                     });
