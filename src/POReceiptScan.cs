@@ -281,13 +281,6 @@ namespace BarCode
 						picError.Hide();
 						ResetForm();
 					}
-					if (Status.iMsg == 1)
-					{
-						lblMessage.Text = sItem + ": " + Status.sMsg;
-						picError.Show();
-						Globals.PlaySound(enmSound.eExclamation);
-						ResetForm();
-					}
 					// ItemID is expected to be set by the resolve dialog while it is open; the
 					// first save reset it to 0, so if the dialog leaves it unchanged the retry is
 					// sent with item ID 0.
@@ -328,6 +321,14 @@ namespace BarCode
 							picError.Hide();
 							ResetForm();
 						}
+					}
+					// Checked after the resolve step, so a retry refused there shows its reason too.
+					if (Status.iMsg == 1)
+					{
+						lblMessage.Text = sItem + ": " + Status.sMsg;
+						picError.Show();
+						Globals.PlaySound(enmSound.eExclamation);
+						ResetForm();
 					}
 					if (Status.iMsg == 3)
 					{

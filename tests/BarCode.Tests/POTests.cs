@@ -105,9 +105,18 @@ namespace BarCode.Tests
                     OpenPO(0);
                     Ui.On<POReceiptScan>(scan =>
                     {
+                        // The retry with the chosen item can be refused too.
+                        Ui.Type(scan, "txtQty", "0");
+                        Ui.Type(scan, "txtItem", "T-100\r");
+                        Assert.Equal("T-100: Quantity must be more than zero.", Ui.Text(scan, "lblMessage"));
                         Ui.Type(scan, "txtItem", "T-100\r");
                         Assert.Equal("1 of T-100 scanned", Ui.Text(scan, "lblMessage"));
                         Ui.Click(scan, "cmdDone");
+                    });
+                    Ui.On<POResolveItem>(resolve =>
+                    {
+                        Ui.Select(resolve, "lvItems", 0);
+                        Ui.Click(resolve, "cmdOK");
                     });
                     Ui.On<POResolveItem>(resolve =>
                     {
