@@ -37,13 +37,15 @@ namespace BarCode
         }
 
         /// <summary>
-        /// Clears any earlier search so the form can be reused. Module and record ID are sent with
-        /// every search.
+        /// Clears any earlier search and choice so the form can be reused. Module and record ID
+        /// are sent with every search.
         /// </summary>
         public void Init(int iModule, int iRecordID)
         {
             txtItem.Text = "";
 	        lvItems.Items.Clear();
+	        _iChosenItemID = 0;
+	        _sChosenItem = "";
 
             _iModule = iModule;
             _iRecordID = iRecordID;

@@ -186,8 +186,13 @@ namespace BarCode.Tests
                     Ui.On<PhysicalScan>(scan =>
                     {
                         Assert.Equal("TONER-C", Ui.Text(scan, "labelProgressAbove"));
+                        string counted = Ui.Text(scan, "labelProgress");
+                        // Closed without a choice, the search enters nothing, not the last item.
+                        Ui.Click(scan, "cmdCrossRef");
+                        Assert.Equal(counted, Ui.Text(scan, "labelProgress"));
                         Ui.Click(scan, "buttonExit");
                     });
+                    Ui.On<CrossReferenceItem>(search => search.Close());
                     Ui.Click(Globals.formNav, "buttonPhysical");
                 });
             }
