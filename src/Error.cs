@@ -140,7 +140,8 @@ namespace BarCode
 			int end = ex.Message.IndexOf("</RAPEXCEPTION>");
 			int tagLength = "<RAPEXCEPTION>".Length;
 
-			if (start > -1)
+			// Without a closing tag after the opening one, the whole message is shown.
+			if (start > -1 && end > start)
 			{
 				return ex.Message.Substring(start + tagLength, end - start - tagLength);
 			}

@@ -93,6 +93,13 @@ namespace BarCode.Tests
                     Ui.Click(error, "buttonOk");
                 });
                 new Error().ShowError(thrown);
+                // An opening tag with no closing one shows the whole message.
+                Ui.On<Error>(error =>
+                {
+                    Assert.Equal("Server said <RAPEXCEPTION>Bin B9 is closed", Ui.Text(error, "textBoxError"));
+                    Ui.Click(error, "buttonOk");
+                });
+                new Error().ShowError(new InvalidOperationException("Server said <RAPEXCEPTION>Bin B9 is closed"));
             });
             Assert.Contains("Bin B9 is closed</RAPEXCEPTION>", File.ReadAllText("\\My Documents\\DB\\DBCLog.txt"));
         }
