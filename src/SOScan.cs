@@ -341,20 +341,29 @@ namespace BarCode
 
         /// <summary>
         /// Clears the form and passes the service's bin suggestion to the bin form before closing.
-        /// Service errors are not caught here.
+        /// A service error is shown and the form stays open.
         /// </summary>
         private void cmdNextBin_Click(object sender, EventArgs e)
         {
             BarCode.DALRETIX.eaCodeType eaSoID;
             BarCode.DALRETIX.String_ex eaSuggestNext;
 
-            lblMessage.Text = "";
-            picError.Hide();
-            ResetForm();
-            eaSoID = Globals.getEaCodeType(Globals.formSOSelect.SOID);
-            eaSuggestNext = Globals.Connection.SOSuggestNext(Globals.Login, eaSoID);
-            Globals.formSOWarehouseBin.SetMessageLabel(eaSuggestNext.Value);
-            this.Close();
+            try
+            {
+                lblMessage.Text = "";
+                picError.Hide();
+                ResetForm();
+                eaSoID = Globals.getEaCodeType(Globals.formSOSelect.SOID);
+                eaSuggestNext = Globals.Connection.SOSuggestNext(Globals.Login, eaSoID);
+                Globals.formSOWarehouseBin.SetMessageLabel(eaSuggestNext.Value);
+                this.Close();
+            }
+            catch (Exception ex)
+            {
+                BarCode.Error theError = new Error();
+                Cursor.Current = Cursors.Default;
+                theError.ShowError(ex);
+            }
         }
 
         /// <summary>

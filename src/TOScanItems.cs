@@ -268,11 +268,20 @@ namespace BarCode
 		/// </summary>
 		private void cmdNextBin_Click(object sender, System.EventArgs e)
 		{
-			this.txtQty.Text = "1";
-			this.txtItem.Text = "";
-            this.txtSerial.Text = "";
-			Globals.formTOWarehouseBin.SuggestNext();
-            this.Close();
+			try
+			{
+				this.txtQty.Text = "1";
+				this.txtItem.Text = "";
+				this.txtSerial.Text = "";
+				Globals.formTOWarehouseBin.SuggestNext();
+				this.Close();
+			}
+			catch (Exception exc)
+			{
+				Error myerrobj = new Error();
+				Cursor.Current = Cursors.Default;
+				myerrobj.ShowError(exc);
+			}
 		}
 
 		private void cmdDetails_Click(object sender, System.EventArgs e)
@@ -848,9 +857,20 @@ namespace BarCode
 			// Flips between pick-up and put-away, then closes so the warehouse/bin form can choose
 			// a location for the new mode.
 			Globals.formTOSelect.PickUpMode = (! Globals.formTOSelect.PickUpMode);
-			Globals.formTOWarehouseBin.SuggestNext();
-			Globals.formTOWarehouseBin.Clear();
-            this.Close();
+			try
+			{
+				Globals.formTOWarehouseBin.SuggestNext();
+				Globals.formTOWarehouseBin.Clear();
+				this.Close();
+			}
+			catch (Exception exc)
+			{
+				// The mode is flipped back, so the screen stays in the mode it shows.
+				Globals.formTOSelect.PickUpMode = (! Globals.formTOSelect.PickUpMode);
+				Error myerrobj = new Error();
+				Cursor.Current = Cursors.Default;
+				myerrobj.ShowError(exc);
+			}
 		}
 
 		public void SetMessageLabel(string sMessage)

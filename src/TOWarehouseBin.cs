@@ -268,23 +268,32 @@ namespace BarCode
             DALRETIX.Int_ex binID = Globals.getIntEx(this.iAllInOneBinID);
             DALRETIX.Int_ex TOID = Globals.getIntEx(Globals.formTOSelect.TOID);
 
-			Cursor.Current = Cursors.WaitCursor;
+			try
+			{
+				Cursor.Current = Cursors.WaitCursor;
 
-            DALRETIX.LockInfo lockInfo =  Globals.getLockInfoObject(7, TOID.Value);
-            Globals.Connection.PutAllPickedAway(Globals.Login, TOID, warhouseID, binID, ref lockInfo);
+				DALRETIX.LockInfo lockInfo =  Globals.getLockInfoObject(7, TOID.Value);
+				Globals.Connection.PutAllPickedAway(Globals.Login, TOID, warhouseID, binID, ref lockInfo);
 
-            // A locked order only shows the lock message; the suggestion is refreshed only when
-            // the put-away ran.
-            if (lockInfo.iLocked == 1)
-            {
-                MessageBox.Show(lockInfo.LockMessage, "TO In Use", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,MessageBoxDefaultButton.Button1);
-            }
-            else
-            {
-                SuggestNext();
-            }
+				// A locked order only shows the lock message; the suggestion is refreshed only when
+				// the put-away ran.
+				if (lockInfo.iLocked == 1)
+				{
+					MessageBox.Show(lockInfo.LockMessage, "TO In Use", MessageBoxButtons.OK, MessageBoxIcon.Exclamation,MessageBoxDefaultButton.Button1);
+				}
+				else
+				{
+					SuggestNext();
+				}
 
-			Cursor.Current = Cursors.Default;
+				Cursor.Current = Cursors.Default;
+			}
+			catch (Exception ex)
+			{
+				Error theError = new Error();
+				Cursor.Current = Cursors.Default;
+				theError.ShowError(ex);
+			}
         }
 
         /// <summary>

@@ -100,14 +100,27 @@ namespace BarCode.Tests
                         Ui.Type(scan, "txtQty", "2");
                         Ui.Type(scan, "txtItem", "GADGET\r");
                         Assert.Equal("2 of GADGET scanned.\r\nPut away 2 of GADGET in MAIN/B1.", Ui.Text(scan, "lblMessage"));
+                        // With the service out of reach, Pick/Put and Next Bin show the error and stay.
+                        Globals.SetLogin("127.0.0.1:1", "DEMO", "john", "john123", true, false);
+                        Ui.Click(scan, "cmdPickPut");
+                        Ui.Click(scan, "cmdNextBin");
+                        Assert.True(scan.Visible);
+                        Assert.False(Globals.formTOSelect.PickUpMode);
+                        standIn.LogIn("john");
                         Ui.Click(scan, "cmdNextBin");
                     });
+                    Ui.On<Error>(error => Ui.Click(error, "buttonOk"));
+                    Ui.On<Error>(error => Ui.Click(error, "buttonOk"));
                     Ui.On<TOWarehouseBin>(bin =>
                     {
+                        Globals.SetLogin("127.0.0.1:1", "DEMO", "john", "john123", true, false);
+                        Ui.Click(bin, "cmdAllInOneBin");
+                        standIn.LogIn("john");
                         Ui.Click(bin, "cmdAllInOneBin");
                         Assert.Equal("Nothing left to put away on transfer order 7002.", Ui.Text(bin, "lblMessage"));
                         Ui.Click(bin, "cmdBack");
                     });
+                    Ui.On<Error>(error => Ui.Click(error, "buttonOk"));
                     Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdPost"));
                     Ui.OnMessage("Are you sure you want to post the scanned items for transfer order #7002?", DialogResult.Yes);
                     Ui.OnMessage("Items scanned on transfer order #7002 have been posted.", DialogResult.OK);
