@@ -155,6 +155,7 @@ namespace BarCode
 				{
 					// Clears any TO selected earlier so it is not taken for the ad-hoc transfer.
 					cmbTONumber.SelectedIndex = -1;
+					ResolveTOID();
 					Globals.formTOPickPut.ShowDialog();
 				}
 				else

@@ -76,7 +76,11 @@ namespace BarCode.Tests
                         Ui.Field<RadioButton>(select, "optAdHoc").Checked = true;
                         Ui.Click(select, "cmdOK");
                     });
-                    Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdPutAway"));
+                    Ui.On<TOPickPut>(menu =>
+                    {
+                        Assert.Equal(0, Globals.formTOSelect.TOID);
+                        Ui.Click(menu, "cmdPutAway");
+                    });
                     Ui.On<TOWarehouseBin>(bin =>
                     {
                         Assert.False(Ui.Field<Control>(bin, "cmdAllInOneBin").Visible);
