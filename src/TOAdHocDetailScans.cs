@@ -247,7 +247,8 @@ namespace BarCode
             lvPickedUp.Items.Clear();
             lvPutAway.Items.Clear();
             int i = 0;
-            if (Scans.Picked != null)
+            // Either list can come back without the other.
+            if (Scans.Picked != null || Scans.Putaway != null)
             {
                 BarCode.DALRETIX.TOScannedItem Scan;
                 ListViewItem lvi;
