@@ -677,6 +677,14 @@ namespace BarCode
                                         Globals.PlaySound(BarCode.enmSound.eExclamation);
                                         this.ResetForm();
                                     }
+                                    if (tsrTemp.Results.Value == 10)
+                                    {
+                                        this.lblMessage.Text =
+                                            "This bin source has a different stock type than bins of other items already scanned.";
+                                        picError.Show();
+                                        Globals.PlaySound(BarCode.enmSound.eExclamation);
+                                        this.ResetForm();
+                                    }
                                     tsgTemp = getSuggestNextMsg();
                                     // Same rule as the serial path: after a successful scan, close
                                     // only when the next suggested item lives in a different
