@@ -242,6 +242,9 @@ namespace BarCode
 
 		private void comboBoxWarehouse_SelectedValueChanged(object sender, System.EventArgs e)
 		{
+			// Clearing the list also raises this event, with nothing selected.
+			if(this.comboBoxWarehouse.SelectedItem==null)
+				return;
 			this.labelProgress.Text="Select bin";
 			// Bins from a previous warehouse are dropped before the list is rebuilt.
 			this.comboBoxBin.Items.Clear();
@@ -259,8 +262,10 @@ namespace BarCode
 
 		private void comboBoxBin_SelectedValueChanged(object sender, System.EventArgs e)
 		{
-			// A bin can be selected only after a warehouse is selected, so SelectedItem is set
-			// here.
+			// A bin can be selected only after a warehouse is selected. Clearing the bin list
+			// also raises this event, with no bin selected.
+			if(this.comboBoxBin.SelectedItem==null)
+				return;
 			this.Warehouse=this.comboBoxWarehouse.SelectedItem.ToString();
 			this.Bin=this.comboBoxBin.SelectedItem.ToString();
 			Close();
