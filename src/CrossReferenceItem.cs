@@ -91,7 +91,18 @@ namespace BarCode
                 iEx_Module = Globals.getIntEx(_iModule);
                 iEx_Number = Globals.getIntEx(_iRecordID);
 
-                idItems = Globals.Connection.ResolveItem(Globals.Login, sEx_Item, iEx_Module, iEx_Number);
+                try
+                {
+                    idItems = Globals.Connection.ResolveItem(Globals.Login, sEx_Item, iEx_Module, iEx_Number);
+                }
+                catch (Exception ex)
+                {
+                    // The error is shown and the list stays empty.
+                    Error theError = new Error();
+                    Cursor.Current = Cursors.Default;
+                    theError.ShowError(ex);
+                    return;
+                }
 
                 for (int i = 0; i <= idItems.GetUpperBound(0); i++)
                 {

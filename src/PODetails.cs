@@ -91,12 +91,21 @@ namespace BarCode
         {
             if (this.lvDetails.SelectedIndices.Count == 1)
             {
-                BarCode.DALRETIX.eaCodeType poDoc = Globals.getEaCodeType(_POID);
-                // The line is identified by the item code shown in the row, not by the Tag.
-                BarCode.DALRETIX.eaCodeType line = Globals.getEaCodeType(this.lvDetails.Items[this.lvDetails.SelectedIndices[0]].Text);
-                BarCode.DALRETIX.POLineItemsDataDetailed pold = Globals.Connection.getPOItemsDetails(Globals.Login, poDoc, line);
-                Globals.formPOItemdetails.LoadItemDetails(pold);
-                Globals.formPOItemdetails.ShowDialog();
+                try
+                {
+                    BarCode.DALRETIX.eaCodeType poDoc = Globals.getEaCodeType(_POID);
+                    // The line is identified by the item code shown in the row, not by the Tag.
+                    BarCode.DALRETIX.eaCodeType line = Globals.getEaCodeType(this.lvDetails.Items[this.lvDetails.SelectedIndices[0]].Text);
+                    BarCode.DALRETIX.POLineItemsDataDetailed pold = Globals.Connection.getPOItemsDetails(Globals.Login, poDoc, line);
+                    Globals.formPOItemdetails.LoadItemDetails(pold);
+                    Globals.formPOItemdetails.ShowDialog();
+                }
+                catch (Exception exc)
+                {
+                    Error error = new Error();
+                    Cursor.Current = Cursors.Default;
+                    error.ShowError(exc);
+                }
             }
         }
 

@@ -359,9 +359,18 @@ namespace BarCode
             if (System.Windows.Forms.DialogResult.Yes == MessageBox.Show("Are you sure you want to clear all ad-hoc scans?", "Confirm", MessageBoxButtons.YesNo,
                    MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
             {
-                Globals.Connection.ClearAllAdHocScans(Globals.Login);
-                // The lists are reloaded so they reflect what the server now holds.
-                LoadLists();
+                try
+                {
+                    Globals.Connection.ClearAllAdHocScans(Globals.Login);
+                    // The lists are reloaded so they reflect what the server now holds.
+                    LoadLists();
+                }
+                catch (Exception exc)
+                {
+                    Error error = new Error();
+                    Cursor.Current = Cursors.Default;
+                    error.ShowError(exc);
+                }
             }
         }
     }

@@ -40,8 +40,13 @@ namespace BarCode.Tests
                         Assert.Equal("WIDGET 24 2", widget.Text + " " + widget.SubItems[1].Text + " " + widget.SubItems[2].Text);
                         Assert.Equal("Acme Supply", Ui.Text(details, "lblVendor"));
                         Ui.Select(details, "lvDetails", 0);
+                        // With the service out of reach, the error is shown.
+                        Globals.SetLogin("127.0.0.1:1", "DEMO", "john", "john123", true, false);
+                        Ui.Click(details, "cmdDetails");
+                        standIn.LogIn("john");
                         Ui.Click(details, "cmdDetails");
                     });
+                    Ui.On<Error>(error => Ui.Click(error, "buttonOk"));
                     Ui.On<POItemDetails>(item =>
                     {
                         Assert.Equal("1 of 2 (Line Item 1)", Ui.Text(item, "lblLineItem"));

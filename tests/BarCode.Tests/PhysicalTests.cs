@@ -174,6 +174,10 @@ namespace BarCode.Tests
                     Ui.On<PhysicalScan>(scan => Ui.Click(scan, "cmdCrossRef"));
                     Ui.On<CrossReferenceItem>(search =>
                     {
+                        // With the service out of reach, the error is shown.
+                        Globals.SetLogin("127.0.0.1:1", "DEMO", "john", "john123", true, false);
+                        Ui.Type(search, "txtItem", "toner\r");
+                        standIn.LogIn("john");
                         Ui.Type(search, "txtItem", "toner\r");
                         ListView found = Ui.Field<ListView>(search, "lvItems");
                         Assert.Equal(2, found.Items.Count);
@@ -182,6 +186,7 @@ namespace BarCode.Tests
                         Ui.Select(search, "lvItems", 1);
                         Ui.Click(search, "cmdOK");
                     });
+                    Ui.On<Error>(error => Ui.Click(error, "buttonOk"));
                     Ui.OnMessage("Item not in count.", DialogResult.No);
                     Ui.On<PhysicalScan>(scan =>
                     {

@@ -387,11 +387,17 @@ namespace BarCode.Tests
                     {
                         Ui.Click(scans, "cmdClearAll");
                         Assert.Equal(2, Ui.Field<ListView>(scans, "lvPickedUp").Items.Count);
+                        // With the service out of reach, the error is shown.
+                        Globals.SetLogin("127.0.0.1:1", "DEMO", "pete", "pete123", true, false);
+                        Ui.Click(scans, "cmdClearAll");
+                        standIn.LogIn("pete");
                         Ui.Click(scans, "cmdClearAll");
                         Assert.Empty(Ui.Field<ListView>(scans, "lvPickedUp").Items);
                         Ui.Click(scans, "cmdBack");
                     });
                     Ui.OnMessage("Are you sure you want to clear all ad-hoc scans?", DialogResult.No);
+                    Ui.OnMessage("Are you sure you want to clear all ad-hoc scans?", DialogResult.Yes);
+                    Ui.On<Error>(error => Ui.Click(error, "buttonOk"));
                     Ui.OnMessage("Are you sure you want to clear all ad-hoc scans?", DialogResult.Yes);
                     Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdBack"));
                     Ui.On<TOSelect>(select => Ui.Click(select, "cmdCancel"));
