@@ -276,8 +276,8 @@ namespace BarCode
 			sServer = sServer.Replace('\\', '/').ToLower();
 			int i;
 
-			// strip off 'http(s)://' if found
-			if (sServer.StartsWith("http") && "http".Length < sServer.Length)
+			// strip off 'http(s)://' if found; a host name that only begins with "http" is no scheme
+			if (System.Text.RegularExpressions.Regex.IsMatch(sServer, "^https?[:/]"))
 			{
 				i = 4;
 				if (sServer[i] == 's') i++;
