@@ -223,7 +223,8 @@ namespace BarCode
 			{                
 				oSettings = new Settings();
 				oSettings.ShowDialog();
-				
+				// A closed dialog is not disposed by itself.
+				oSettings.Dispose();
 				oSettings = null;
 			}
 			catch (Exception ex)
