@@ -112,11 +112,12 @@ namespace BarCode
 					}
 				}
 
-				TextWriter writer = new StreamWriter("\\My Documents\\DB\\DBCLog.txt", true);
-				writer.Write(ex.ToString());
-				writer.WriteLine("//---------------------------------");
-				writer.WriteLine();
-				writer.Close();
+				using (TextWriter writer = new StreamWriter("\\My Documents\\DB\\DBCLog.txt", true))
+				{
+					writer.Write(ex.ToString());
+					writer.WriteLine("//---------------------------------");
+					writer.WriteLine();
+				}
 			}
 			catch ( IOException ) 
 			{

@@ -437,15 +437,15 @@ namespace BarCode
 		/// </summary>
 		private void SaveSettings()
 		{
-			TextWriter tw;
 			try
 			{
 				// Writes to the same path LoadSettings reads, replacing any earlier contents.
-				tw = new StreamWriter("\\My Documents\\DB\\Login");					
-				tw.WriteLine(UserName.Text);
-				tw.WriteLine(Company.Text);
-				tw.WriteLine(Server.Text);
-				tw.Close();
+				using (TextWriter tw = new StreamWriter("\\My Documents\\DB\\Login"))
+				{
+					tw.WriteLine(UserName.Text);
+					tw.WriteLine(Company.Text);
+					tw.WriteLine(Server.Text);
+				}
 			}
 			catch (IOException)
 			{ }
