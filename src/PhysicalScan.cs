@@ -507,7 +507,7 @@ namespace BarCode
 
 				binsq.SerialNumbers.Remove(_Serial.ToUpper());
 
-				labelProgress.Text = "Undid last scan.   Count = 0";
+				labelProgress.Text = "Undid last scan.   Count = " + binsq.count.ToString();
 			}
 			else
 			{
