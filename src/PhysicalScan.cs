@@ -525,7 +525,7 @@ namespace BarCode
 
 				// If the serial prompt is open for the removed item, the screen is reset so the
 				// prompt does not refer to a missing entry.
-				if ( _Item == textItem.Text && textSerial.Visible )
+				if ( _Item.ToUpper() == textItem.Text.ToUpper() && textSerial.Visible )
 					DefaultState();
 			}
 

@@ -141,12 +141,20 @@ namespace BarCode.Tests
                         Ui.Type(scan, "textItem", "PRN-100\r");
                         Ui.Type(scan, "textSerial", "PRN-S999\r");
                         Assert.Equal("Added   #PRN-S999", Ui.Text(scan, "labelProgress"));
+                        // Undo of an added item's only serial, with its serial step open again.
+                        Ui.Type(scan, "textItem", "fan\r");
+                        Ui.Type(scan, "textSerial", "F1\r");
+                        Ui.Type(scan, "textItem", "FAN\r");
+                        Ui.Click(scan, "buttonUndo");
+                        Assert.False(Ui.Field<TextBox>(scan, "textSerial").Visible);
                         Ui.Type(scan, "textItem", "LAMP\r");
                         Assert.Equal("Added to count sheet", Ui.Text(scan, "labelProgress"));
                         Ui.Type(scan, "textItem", "DESK\r");
                         Ui.Click(scan, "buttonExit");
                     });
                     Ui.OnMessage("You have already scanned this item!", DialogResult.OK);
+                    Ui.OnMessage("Serial number not in count.  Would you like to add?", DialogResult.Yes);
+                    Ui.OnMessage("Item not in count.  Is this item serialized?", DialogResult.Yes);
                     Ui.OnMessage("Serial number not in count.  Would you like to add?", DialogResult.Yes);
                     Ui.OnMessage("Item not in count.  Is this item serialized?", DialogResult.No);
                     Ui.OnMessage("Item not in count.  Is this item serialized?", DialogResult.Cancel);
