@@ -56,6 +56,8 @@ namespace BarCode
                 Globals.formTODetails.LoadTO(Globals.formTOSelect.TOID);
 			    Cursor.Current = Cursors.Default;
                 Globals.formTODetails.ShowDialog();
+                // A Zero Out in the details can change what is left, and so the all-in-one button.
+                SuggestNext();
 		    }
 		    catch(Exception ex)
 		    {

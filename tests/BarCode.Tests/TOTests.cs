@@ -203,6 +203,27 @@ namespace BarCode.Tests
                     Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdPost"));
                     Ui.OnMessage("post the scanned items for transfer order #7001?", DialogResult.Yes);
                     Ui.OnMessage("Transfer order #7001 could not be posted.  Not all items picked up have been put away.", DialogResult.OK);
+                    // A Zero Out from the location screen's Details takes away its all-in-one button.
+                    Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdPutAway"));
+                    Ui.On<TOWarehouseBin>(bin =>
+                    {
+                        Assert.Equal("Put all items in EAST/E1", Ui.Text(bin, "cmdAllInOneBin"));
+                        Ui.Click(bin, "cmdDetails");
+                        Assert.False(Ui.Field<Control>(bin, "cmdAllInOneBin").Visible);
+                        Ui.Click(bin, "cmdBack");
+                    });
+                    Ui.On<TODetails>(details =>
+                    {
+                        Ui.Select(details, "lvDetails", 0);
+                        Ui.Click(details, "cmdPicked");
+                        Ui.Click(details, "cmdBack");
+                    });
+                    Ui.On<TODetailScans>(scans =>
+                    {
+                        Ui.Select(scans, "lvDetails", 0);
+                        Ui.Click(scans, "cmdZeroOut");
+                        Ui.Click(scans, "cmdBack");
+                    });
                     Ui.On<TOPickPut>(menu => Ui.Click(menu, "cmdBack"));
                     Ui.On<TOSelect>(select =>
                     {
@@ -220,7 +241,7 @@ namespace BarCode.Tests
                     Ui.On<TOSelect>(select => Ui.Click(select, "cmdCancel"));
                     Ui.Click(Globals.formNav, "buttonTransfers");
                 });
-                Assert.Single(standIn.Operations.Scans);
+                Assert.Empty(standIn.Operations.Scans);
             }
         }
 
