@@ -41,7 +41,7 @@ namespace BarCode.Tests
                         Assert.Equal("Acme Supply", Ui.Text(details, "lblVendor"));
                         Ui.Select(details, "lvDetails", 0);
                         // With the service out of reach, the error is shown.
-                        Globals.SetLogin("127.0.0.1:1", "DEMO", "john", "john123", true, false);
+                        standIn.LogInUnreachable("john");
                         Ui.Click(details, "cmdDetails");
                         standIn.LogIn("john");
                         Ui.Click(details, "cmdDetails");

@@ -34,7 +34,7 @@ namespace BarCode.Tests
                     Ui.Click(Globals.formNav, "buttonPhysical");
                     Sync();
                     // A failure shows the Error dialog.
-                    Globals.SetLogin("127.0.0.1:1", "DEMO", "john", "john123", true, false);
+                    standIn.LogInUnreachable("john");
                     Ui.On<Error>(error => Ui.Click(error, "buttonOk"));
                     Ui.Click(Globals.formNav, "buttonSynchronize");
                 });
@@ -183,7 +183,7 @@ namespace BarCode.Tests
                     Ui.On<CrossReferenceItem>(search =>
                     {
                         // With the service out of reach, the error is shown.
-                        Globals.SetLogin("127.0.0.1:1", "DEMO", "john", "john123", true, false);
+                        standIn.LogInUnreachable("john");
                         Ui.Type(search, "txtItem", "toner\r");
                         standIn.LogIn("john");
                         Ui.Type(search, "txtItem", "toner\r");

@@ -110,7 +110,7 @@ namespace BarCode.Tests
                         Ui.Type(scan, "txtSerial", "prn-s001\r");
                         Assert.Equal("Serial number prn-s001 has already been scanned.", Ui.Text(scan, "lblMessage"));
                         // With the service out of reach, Next Bin shows the error and stays.
-                        Globals.SetLogin("127.0.0.1:1", "DEMO", "john", "john123", true, false);
+                        standIn.LogInUnreachable("john");
                         Ui.Click(scan, "cmdNextBin");
                         Assert.True(scan.Visible);
                         standIn.LogIn("john");

@@ -40,6 +40,14 @@ namespace BarCode.Tests
             Globals.SetLogin(Address, "DEMO", user, user + "123", true, false);
         }
 
+        /// <summary>
+        /// The same login at a loopback port nothing answers on: every call fails to connect.
+        /// </summary>
+        public void LogInUnreachable(string user)
+        {
+            Globals.SetLogin("127.0.0.1:1", "DEMO", user, user + "123", true, false);
+        }
+
         public void Dispose()
         {
             Server.Dispose();

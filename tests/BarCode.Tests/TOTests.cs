@@ -105,7 +105,7 @@ namespace BarCode.Tests
                         Ui.Type(scan, "txtItem", "GADGET\r");
                         Assert.Equal("2 of GADGET scanned.\r\nPut away 2 of GADGET in MAIN/B1.", Ui.Text(scan, "lblMessage"));
                         // With the service out of reach, Pick/Put and Next Bin show the error and stay.
-                        Globals.SetLogin("127.0.0.1:1", "DEMO", "john", "john123", true, false);
+                        standIn.LogInUnreachable("john");
                         Ui.Click(scan, "cmdPickPut");
                         Ui.Click(scan, "cmdNextBin");
                         Assert.True(scan.Visible);
@@ -117,7 +117,7 @@ namespace BarCode.Tests
                     Ui.On<Error>(error => Ui.Click(error, "buttonOk"));
                     Ui.On<TOWarehouseBin>(bin =>
                     {
-                        Globals.SetLogin("127.0.0.1:1", "DEMO", "john", "john123", true, false);
+                        standIn.LogInUnreachable("john");
                         Ui.Click(bin, "cmdAllInOneBin");
                         standIn.LogIn("john");
                         Ui.Click(bin, "cmdAllInOneBin");
@@ -409,7 +409,7 @@ namespace BarCode.Tests
                         Ui.Click(scans, "cmdClearAll");
                         Assert.Equal(2, Ui.Field<ListView>(scans, "lvPickedUp").Items.Count);
                         // With the service out of reach, the error is shown.
-                        Globals.SetLogin("127.0.0.1:1", "DEMO", "pete", "pete123", true, false);
+                        standIn.LogInUnreachable("pete");
                         Ui.Click(scans, "cmdClearAll");
                         standIn.LogIn("pete");
                         Ui.Click(scans, "cmdClearAll");
