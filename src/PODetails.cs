@@ -123,7 +123,7 @@ namespace BarCode
                         Cursor.Current = Cursors.WaitCursor;
                         BarCode.DALRETIX.eaCodeType poDoc = Globals.getEaCodeType(_POID);
                         int ICQTransferID = (int)this.lvDetails.Items[this.lvDetails.SelectedIndices[0]].Tag;
-                        BarCode.DALRETIX.LockInfo li = Globals.getLockInfoObject(2, poDoc.ID.Value);
+                        BarCode.DALRETIX.LockInfo li = Globals.getLockInfoObject(Globals.MODULE_PURCHASE_ORDER, poDoc.ID.Value);
                         // li is passed by ref, and the service's answer in iLocked and LockMessage
                         // is read after the call returns.
                         Globals.Connection.ClearPOReceiptDetail(Globals.Login, poDoc, ICQTransferID, ref li);

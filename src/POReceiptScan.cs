@@ -250,7 +250,7 @@ namespace BarCode
 					// The first save always goes without a serial; the server asks for one through
 					// iMsg 4.
 					String_ex SerialNumber = Globals.getStringEx("");
-					LockInfo LockInfo = Globals.getLockInfoObject(2, PO.ID.Value);
+					LockInfo LockInfo = Globals.getLockInfoObject(Globals.MODULE_PURCHASE_ORDER, PO.ID.Value);
 					POReceiptStatus Status = Globals.Connection.SavePOReceiptDetail(Globals.Login, PO, Item, Qty, SerialNumber, ref LockInfo);
 					// A locked PO is checked before the status, because a lock ends the scan
 					// whatever iMsg holds.
@@ -297,7 +297,7 @@ namespace BarCode
 						Item.ID = Globals.getIntEx(ItemID);
 						// A fresh lock object is built for the retry rather than reusing the one
 						// the first call filled in through ref.
-						LockInfo = Globals.getLockInfoObject(2, PO.ID.Value);
+						LockInfo = Globals.getLockInfoObject(Globals.MODULE_PURCHASE_ORDER, PO.ID.Value);
 						Status = Globals.Connection.SavePOReceiptDetail(Globals.Login, PO, Item, Qty, SerialNumber, ref LockInfo);
 						if (LockInfo.iLocked == 1)
 						{
@@ -393,7 +393,7 @@ namespace BarCode
 						// disabled.
 						eaCodeType Item = Globals.getEaCodeType(ItemID, sItem);
 						String_ex SerialNumber = Globals.getStringEx(txtSerial.Text);
-						LockInfo LockInfo = Globals.getLockInfoObject(2, PO.ID.Value);
+						LockInfo LockInfo = Globals.getLockInfoObject(Globals.MODULE_PURCHASE_ORDER, PO.ID.Value);
 						POReceiptStatus Status = Globals.Connection.SavePOReceiptDetail(Globals.Login, PO, Item, Qty, SerialNumber, ref LockInfo);
 						if (LockInfo.iLocked == 1)
 						{

@@ -93,7 +93,7 @@ namespace BarCode
                     sEx = Globals.getIntEx((int)lvDetails.Items[lvDetails.SelectedIndices[0]].Tag);
                     // The lock info goes by ref, so after the call it carries the service's report
                     // of whether the order is locked.
-                    liLock = Globals.getLockInfoObject(1, _SOID);
+                    liLock = Globals.getLockInfoObject(Globals.MODULE_SALES_ORDER, _SOID);
                     Globals.Connection.ClearSOScan(Globals.Login, sEx, ref liLock);
 
                     // When locked, the message is shown and the list is left as it was. Otherwise

@@ -123,7 +123,7 @@ namespace BarCode
                     sSerial = Globals.getStringEx("");
                     // The lock info travels by ref so the service can report that another session
                     // holds this sales order.
-                    infoLocked = Globals.getLockInfoObject(1, eaSoID.ID.Value);
+                    infoLocked = Globals.getLockInfoObject(Globals.MODULE_SALES_ORDER, eaSoID.ID.Value);
                     ScanResults = Globals.Connection.SaveSOScan(Globals.Login, eaSoID, iWarehouseID, iWarehouseBinID, sItemNo, i, sSerial, ref infoLocked);
                     // A lock takes precedence over the scan result, and the form is reset so the
                     // scan has to be repeated.
@@ -246,7 +246,7 @@ namespace BarCode
                     i = Globals.getIntEx(1);
                     sItemNo = Globals.getStringEx(txtItem.Text);
                     sSerial = Globals.getStringEx(txtSerial.Text);
-                    infoLocked = Globals.getLockInfoObject(1, eaSoID.ID.Value);
+                    infoLocked = Globals.getLockInfoObject(Globals.MODULE_SALES_ORDER, eaSoID.ID.Value);
                     ScanResults = Globals.Connection.SaveSOScan(Globals.Login, eaSoID, iWarehouseID, iWarehouseBinID, sItemNo, i, sSerial, ref infoLocked);
                     if (infoLocked.iLocked == 1)
                     {

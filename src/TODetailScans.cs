@@ -104,7 +104,7 @@ namespace BarCode
                     DALRETIX.Int_ex ICQTransferID = Globals.getIntEx((int)(this.lvDetails.Items[lvDetails.SelectedIndices[0]].Tag));
                     DALRETIX.Bool_ex pickMode_ = Globals.getBoolEx(this._PickMode);
 
-                    DALRETIX.LockInfo lockInfo = Globals.getLockInfoObject(7, Globals.formTOSelect.TOID);
+                    DALRETIX.LockInfo lockInfo = Globals.getLockInfoObject(Globals.MODULE_TRANSFER_ORDER, Globals.formTOSelect.TOID);
 
                     DALRETIX.String_ex result = new DALRETIX.String_ex();
 				    result = Globals.Connection.ClearTOScan(Globals.Login, ICQTransferID, pickMode_, ref lockInfo);

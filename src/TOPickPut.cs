@@ -154,7 +154,7 @@ namespace BarCode
 			BarCode.DALRETIX.String_ex lError = new BarCode.DALRETIX.String_ex();
 			BarCode.DALRETIX.Int_ex TOID = Globals.getIntEx(Globals.formTOSelect.TOID);
 			// Lock record for this TO, passed by ref so the service can report who holds it.
-			DALRETIX.LockInfo li = Globals.getLockInfoObject(7, TOID.Value);
+			DALRETIX.LockInfo li = Globals.getLockInfoObject(Globals.MODULE_TRANSFER_ORDER, TOID.Value);
 			lError = Globals.Connection.PostTransferOrder(Globals.Login, TOID, ref li);
 
 			if (li.iLocked == 1)

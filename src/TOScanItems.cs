@@ -381,7 +381,7 @@ namespace BarCode
                             // The lock info for this TO is passed by ref. The server reports
                             // through it whether another user holds the TO, and in that case no
                             // result codes are handled.
-                            liMyLock = Globals.getLockInfoObject(7, iToId.Value);
+                            liMyLock = Globals.getLockInfoObject(Globals.MODULE_TRANSFER_ORDER, iToId.Value);
                             tsrTemp = Globals.Connection.SaveTOScan(Globals.Login, iToId, bPickUp, iWhsId,
                                                                     iBinId, sItem, iQty, sSerial, ref liMyLock);
                             if (liMyLock.iLocked == 1)
@@ -588,7 +588,7 @@ namespace BarCode
                                 sItem = Globals.getStringEx(this.txtItem.Text);
                                 sSerial = Globals.getStringEx("");
                                 bPickUp = Globals.getBoolEx(Globals.formTOSelect.PickUpMode);
-                                liMyLock = Globals.getLockInfoObject(7, iToId.Value);
+                                liMyLock = Globals.getLockInfoObject(Globals.MODULE_TRANSFER_ORDER, iToId.Value);
                                 tsrTemp = Globals.Connection.SaveTOScan(Globals.Login, iToId, bPickUp, iWhsId,
                                                                         iBinId, sItem, iQty, sSerial, ref liMyLock);
                                 if (liMyLock.iLocked == 1)

@@ -274,7 +274,7 @@ namespace BarCode
 			{
 				Cursor.Current = Cursors.WaitCursor;
 
-				DALRETIX.LockInfo lockInfo =  Globals.getLockInfoObject(7, TOID.Value);
+				DALRETIX.LockInfo lockInfo =  Globals.getLockInfoObject(Globals.MODULE_TRANSFER_ORDER, TOID.Value);
 				Globals.Connection.PutAllPickedAway(Globals.Login, TOID, warhouseID, binID, ref lockInfo);
 
 				// A locked order only shows the lock message; the suggestion is refreshed only when
