@@ -259,10 +259,8 @@ namespace BarCode
 			Login.CompanyID = Company;
 			Login.User = UserName;
 			Login.Password = Password;
-			Assembly assembly1 = Assembly.GetExecutingAssembly();
-			Version version1 = assembly1.GetName().Version;
 			// Sends only the first three version parts, e.g. 2.1.5 from 2.1.5.0.
-			Login.Version = version1.ToString(3);
+			Login.Version = Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
 		}
 
 		private static string FormatServerText(string sServer, bool bAddDirectory, bool bResolveHost)
