@@ -45,7 +45,7 @@ namespace BarCode
 					// put the appropriate info into the item box
 					lv = new ListViewItem();
 					// The Tag holds the item ID that OK writes back.
-					lv.Tag = (int)pors.Items[i].Item.ID.Value;
+					lv.Tag = pors.Items[i].Item.ID.Value;
 					lv.Text = pors.Items[i].Item.Code.Value;
 					lv.SubItems.Add(pors.Items[i].Description.Value);					
 					lvItems.Items.Add(lv);

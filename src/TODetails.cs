@@ -67,7 +67,7 @@ namespace BarCode
 					detail=data.Details[i];
 
 					// Tag keeps the item ID; the scan buttons read only the item code from Text.
-					lvItem.Tag=(object)detail.Item.ID.Value;
+					lvItem.Tag=detail.Item.ID.Value;
 					lvItem.Text=detail.Item.Code.Value;
 					lvItem.SubItems.Add(detail.QtyRemaining.Value.ToString());
 					lvItem.SubItems.Add(detail.SrcWarehouse.Value);
