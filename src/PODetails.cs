@@ -122,11 +122,11 @@ namespace BarCode
                     {
                         Cursor.Current = Cursors.WaitCursor;
                         BarCode.DALRETIX.eaCodeType poDoc = Globals.getEaCodeType(_POID);
-                        int ICQTransferID = (int)this.lvDetails.Items[this.lvDetails.SelectedIndices[0]].Tag;
+                        int ItemID = (int)this.lvDetails.Items[this.lvDetails.SelectedIndices[0]].Tag;
                         BarCode.DALRETIX.LockInfo li = Globals.getLockInfoObject(Globals.MODULE_PURCHASE_ORDER, poDoc.ID.Value);
                         // li is passed by ref, and the service's answer in iLocked and LockMessage
                         // is read after the call returns.
-                        Globals.Connection.ClearPOReceiptDetail(Globals.Login, poDoc, ICQTransferID, ref li);
+                        Globals.Connection.ClearPOReceiptDetail(Globals.Login, poDoc, ItemID, ref li);
                         // A locked order means nothing was cleared, so the list is left unchanged
                         // and the lock message is shown instead.
                         if (li.iLocked == 1)

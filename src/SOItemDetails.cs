@@ -85,16 +85,16 @@ namespace BarCode
                 // Acts only with exactly one row selected. Otherwise the click does nothing.
                 if (lvDetails.SelectedIndices.Count == 1)
                 {
-                    BarCode.DALRETIX.Int_ex sEx;
+                    BarCode.DALRETIX.Int_ex SOQID;
                     BarCode.DALRETIX.LockInfo liLock;
 
                     Cursor.Current = Cursors.WaitCursor;
 
-                    sEx = Globals.getIntEx((int)lvDetails.Items[lvDetails.SelectedIndices[0]].Tag);
+                    SOQID = Globals.getIntEx((int)lvDetails.Items[lvDetails.SelectedIndices[0]].Tag);
                     // The lock info goes by ref, so after the call it carries the service's report
                     // of whether the order is locked.
                     liLock = Globals.getLockInfoObject(Globals.MODULE_SALES_ORDER, _SOID);
-                    Globals.Connection.ClearSOScan(Globals.Login, sEx, ref liLock);
+                    Globals.Connection.ClearSOScan(Globals.Login, SOQID, ref liLock);
 
                     // When locked, the message is shown and the list is left as it was. Otherwise
                     // it is refreshed to show the cleared scan.
