@@ -184,18 +184,18 @@ namespace BarCode
 
 		/// <summary>
 		/// The service reports the result as a code: 0 posted, 1 nothing scanned, 2 picked items
-		/// not yet put away, anything else with the reason in lSource.
+		/// not yet put away, anything else with the reason in lResults.
 		/// </summary>
 		private void PostAdHocTransfer()
 		{
-			BarCode.DALRETIX.String_ex lError = new BarCode.DALRETIX.String_ex();
-			BarCode.DALRETIX.String_ex lSource = new BarCode.DALRETIX.String_ex();
+			BarCode.DALRETIX.String_ex lDescription = new BarCode.DALRETIX.String_ex();
+			BarCode.DALRETIX.String_ex lResults = new BarCode.DALRETIX.String_ex();
 			BarCode.DALRETIX.Int_ex lRes = new BarCode.DALRETIX.Int_ex();
 
 			// Sent to the service by value, so it must not be null.
-			lError.Value = "";
+			lDescription.Value = "";
 
-			lRes = Globals.Connection.PostAdHocTransfer(Globals.Login, lError, ref lSource);
+			lRes = Globals.Connection.PostAdHocTransfer(Globals.Login, lDescription, ref lResults);
 			if (lRes.Value == 0)
 			{
 				MessageBox.Show("Items scanned on the ad-hoc transfer have been posted.", "Posted", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -213,7 +213,7 @@ namespace BarCode
 						MessageBox.Show("Ad-hoc transfer could not be posted.  Not all items picked up have been put away.", " Not Posted", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						break;
 					default:
-						MessageBox.Show("Ad-hoc transfer could not be posted.  " + lSource.Value, " Not Posted", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show("Ad-hoc transfer could not be posted.  " + lResults.Value, " Not Posted", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						break;
 				}
 

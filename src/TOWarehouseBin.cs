@@ -140,9 +140,9 @@ namespace BarCode
             {
                 DALRETIX.eaCodeType TOID_ = Globals.getEaCodeType(Globals.formTOSelect.TOID);
                 DALRETIX.Bool_ex pickUpMode_ = Globals.getBoolEx(Globals.formTOSelect.PickUpMode);
-                DALRETIX.Int_ex autoPutAwayMode_ = Globals.getIntEx(0);
+                DALRETIX.Int_ex warehouseID_ = Globals.getIntEx(0);
 
-                DALRETIX.TOSuggestion suggestion = Globals.Connection.TOSuggestNext(Globals.Login, TOID_, pickUpMode_, autoPutAwayMode_);
+                DALRETIX.TOSuggestion suggestion = Globals.Connection.TOSuggestNext(Globals.Login, TOID_, pickUpMode_, warehouseID_);
 
                 // The all-in-one button is offered only when putting away, never while picking,
                 // even if the service flags it.
