@@ -76,7 +76,7 @@ namespace BarCode
         /// </summary>
         private void txtItem_KeyPress(object sender, KeyPressEventArgs e)
         {
-            BarCode.DALRETIX.Int_ex i;
+            BarCode.DALRETIX.Int_ex iQty;
             BarCode.DALRETIX.String_ex sItemNo, sSerial;
             BarCode.DALRETIX.LockInfo infoLocked;
             BarCode.DALRETIX.SOScanResults ScanResults;
@@ -95,13 +95,13 @@ namespace BarCode
                     txtQty.Focus();
                     return;
                 }
-                i = new BarCode.DALRETIX.Int_ex();
+                iQty = new BarCode.DALRETIX.Int_ex();
                 try
                 {
                     // A non-numeric or out-of-range quantity throws here and is reported as
                     // "Invalid Qty" without calling the service. Zero or negative values are
                     // passed on to the service unchecked.
-                    Globals.setIntEx(i, Convert.ToInt32(txtQty.Text, 10));
+                    Globals.setIntEx(iQty, Convert.ToInt32(txtQty.Text, 10));
                 }
                 catch
                 {
@@ -124,7 +124,7 @@ namespace BarCode
                     // The lock info travels by ref so the service can report that another session
                     // holds this sales order.
                     infoLocked = Globals.getLockInfoObject(Globals.MODULE_SALES_ORDER, eaSoID.ID.Value);
-                    ScanResults = Globals.Connection.SaveSOScan(Globals.Login, eaSoID, iWarehouseID, iWarehouseBinID, sItemNo, i, sSerial, ref infoLocked);
+                    ScanResults = Globals.Connection.SaveSOScan(Globals.Login, eaSoID, iWarehouseID, iWarehouseBinID, sItemNo, iQty, sSerial, ref infoLocked);
                     // A lock takes precedence over the scan result, and the form is reset so the
                     // scan has to be repeated.
                     if (infoLocked.iLocked == 1)
@@ -147,7 +147,7 @@ namespace BarCode
                             // instruction. For example, a quantity of 3 of an item shows that 3
                             // were scanned, followed by that instruction.
                             if (ScanResults.GoBack.Value == 0)
-                                lblMessage.Text = i.Value.ToString() + " of " + sItemNo.Value + " scanned\r\n" + ScanResults.DoNext.Value;
+                                lblMessage.Text = iQty.Value.ToString() + " of " + sItemNo.Value + " scanned\r\n" + ScanResults.DoNext.Value;
 
                             // GoBack 1 returns to bin selection; bRetainMessage keeps the
                             // instruction from being cleared there.
@@ -185,7 +185,7 @@ namespace BarCode
                         }
                         if (ScanResults.Results.Value == 3)
                         {
-                            lblMessage.Text = "Item " + sItemNo.Value + ", Quantity of " + i.Value.ToString() + " would exceed quanity ordered for this warehouse.";
+                            lblMessage.Text = "Item " + sItemNo.Value + ", Quantity of " + iQty.Value.ToString() + " would exceed quanity ordered for this warehouse.";
                             picError.Show();
                             Globals.PlaySound(enmSound.eExclamation);
                             ResetForm();
@@ -221,7 +221,7 @@ namespace BarCode
         /// </summary>
         private void txtSerial_KeyPress(object sender, KeyPressEventArgs e)
         {
-            BarCode.DALRETIX.Int_ex i;
+            BarCode.DALRETIX.Int_ex iQty;
             BarCode.DALRETIX.String_ex sItemNo, sSerial;
             BarCode.DALRETIX.LockInfo infoLocked;
             BarCode.DALRETIX.SOScanResults ScanResults;
@@ -243,11 +243,11 @@ namespace BarCode
                     eaSoID = Globals.getEaCodeType(Globals.formSOSelect.SOID);
                     iWarehouseID = Globals.getIntEx(Globals.formSOWarehouseBin.WarehouseID);
                     iWarehouseBinID = Globals.getIntEx(Globals.formSOWarehouseBin.BinID);
-                    i = Globals.getIntEx(1);
+                    iQty = Globals.getIntEx(1);
                     sItemNo = Globals.getStringEx(txtItem.Text);
                     sSerial = Globals.getStringEx(txtSerial.Text);
                     infoLocked = Globals.getLockInfoObject(Globals.MODULE_SALES_ORDER, eaSoID.ID.Value);
-                    ScanResults = Globals.Connection.SaveSOScan(Globals.Login, eaSoID, iWarehouseID, iWarehouseBinID, sItemNo, i, sSerial, ref infoLocked);
+                    ScanResults = Globals.Connection.SaveSOScan(Globals.Login, eaSoID, iWarehouseID, iWarehouseBinID, sItemNo, iQty, sSerial, ref infoLocked);
                     if (infoLocked.iLocked == 1)
                     {
                         System.Windows.Forms.MessageBox.Show(infoLocked.LockMessage, "SO In Use",
@@ -296,7 +296,7 @@ namespace BarCode
                         // The quantity in this message is always 1 here.
                         if (ScanResults.Results.Value == 3)
                         {
-                            lblMessage.Text = "Item " + sItemNo.Value + ", Quantity of " +  i.Value.ToString() +  " would exceed quanity ordered for this warehouse.";
+                            lblMessage.Text = "Item " + sItemNo.Value + ", Quantity of " +  iQty.Value.ToString() +  " would exceed quanity ordered for this warehouse.";
                             picError.Show();
                             Globals.PlaySound(enmSound.eExclamation);
                             ResetForm();
