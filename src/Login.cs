@@ -82,7 +82,7 @@ namespace BarCode
             this.UserName.Name = "UserName";
             this.UserName.Size = new System.Drawing.Size(163, 21);
             this.UserName.TabIndex = 0;
-            this.UserName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.KeyPress);
+            this.UserName.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
             // 
             // Password
             // 
@@ -91,7 +91,7 @@ namespace BarCode
             this.Password.PasswordChar = '*';
             this.Password.Size = new System.Drawing.Size(163, 21);
             this.Password.TabIndex = 1;
-            this.Password.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.KeyPress);
+            this.Password.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
             // 
             // Company
             // 
@@ -99,7 +99,7 @@ namespace BarCode
             this.Company.Name = "Company";
             this.Company.Size = new System.Drawing.Size(163, 21);
             this.Company.TabIndex = 2;
-            this.Company.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.KeyPress);
+            this.Company.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
             // 
             // Server
             // 
@@ -108,7 +108,7 @@ namespace BarCode
             this.Server.Name = "Server";
             this.Server.Size = new System.Drawing.Size(163, 20);
             this.Server.TabIndex = 3;
-            this.Server.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.KeyPress);
+            this.Server.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_KeyPress);
             // 
             // labelUserName
             // 
@@ -474,7 +474,7 @@ namespace BarCode
 		/// <summary>
 		/// If 'enter' or 'tab' is pressed, it will move on to the next textbox.
 		/// </summary>
-		private void KeyPress(object sender, KeyPressEventArgs e)
+		private void textBox_KeyPress(object sender, KeyPressEventArgs e)
 		{			
 			// Character 9 is Tab and 13 is Enter.
 			if (e.KeyChar == 9 || e.KeyChar == 13)
