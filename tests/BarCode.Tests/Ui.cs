@@ -182,7 +182,11 @@ namespace BarCode.Tests
         {
             // Mono's X11 driver runs timers while it hides a window: a dialog that is hidden but
             // still modal is closing, and its loop has not returned yet.
-            foreach (Form form in new ArrayList(Application.OpenForms))
+            // Close() on a modal dialog fires FormClosed (which drops it from OpenForms) before it
+            // hides, so the dialogs already seen are checked too.
+            ArrayList forms = new ArrayList(Application.OpenForms);
+            forms.AddRange(_shown);
+            foreach (Form form in forms)
             {
                 if (form.Modal && !form.Visible)
                     return;
