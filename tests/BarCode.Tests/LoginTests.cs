@@ -69,6 +69,8 @@ namespace BarCode.Tests
         [Fact]
         public void ErrorDialogShowsTheTaggedTextTogglesTheStackTraceAndLogs()
         {
+            // A log past 16 KB is moved aside by the next error; an empty one keeps both here.
+            File.Delete("\\My Documents\\DB\\DBCLog.txt");
             Exception thrown = null;
             try
             {
