@@ -506,13 +506,9 @@ namespace BarCode
 					product.SerialNumber.Remove(_Serial.ToUpper());
 
 				binsq.SerialNumbers.Remove(_Serial.ToUpper());
+			}
 
-				labelProgress.Text = "Undid last scan.   Count = " + binsq.count.ToString();
-			}
-			else
-			{
-				labelProgress.Text = "Undid last scan.   Count = " + binsq.count.ToString();
-			}
+			labelProgress.Text = "Undid last scan.   Count = " + binsq.count.ToString();
 
 			// An item created during the count is removed once its total in every bin returns
 			// to zero.
